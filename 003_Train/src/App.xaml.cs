@@ -1,0 +1,11 @@
+using System.Windows;
+
+namespace Train
+{
+    /// <summary>
+    /// The program's start: App.xaml opens MainWindow.
+    /// </summary>
+    public partial class App : Application
+    {
+    }
+}
