@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Linq;
 using Train;
 using Xunit;
 
@@ -54,6 +56,19 @@ namespace Train.Tests
 
             Assert.False(loaded.LigthData[0].Status);
             Assert.Equal(DataItemSignal.SignalStatus.yellow, loaded.SignalData[0].Status);
+        }
+
+        [Fact]
+        public void SampleLayoutLoads()
+        {
+            Data layout = Data.LoadFromXml(Path.Combine(AppContext.BaseDirectory, "Layout.xml"));
+
+            Assert.Equal(new[] { "Station", "Houses" }, layout.LigthData.Select(l => l.Headline));
+            Assert.Equal(new[] { false, false, true }, layout.SignalData.Select(s => s.SignalTypThree));
+            Assert.Equal(14, layout.SignalData[2].AdressYellow);
+            Assert.Equal(new[] { 3, 4 }, layout.TrainData.Select(t => t.Adress));
+            Assert.Equal(new[] { 20, 21 }, layout.SwitchData.Select(s => s.Adress));
+            Assert.Equal("Main line", Assert.Single(layout.PlanData).Name);
         }
     }
 }

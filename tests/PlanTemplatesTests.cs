@@ -15,7 +15,7 @@ namespace Train.Tests
     {
         private static XDocument Xaml(string name)
         {
-            return XDocument.Load(Path.Combine(AppContext.BaseDirectory, "xaml", name));
+            return XDocument.Load(Path.Combine(AppContext.BaseDirectory, name));
         }
 
         [Fact]
