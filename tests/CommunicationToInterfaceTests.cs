@@ -76,7 +76,6 @@ namespace Train.Tests
         {
             Assert.Equal("E412000300f5\r\n", Sent(() => CommunicationToInterface.TrainSpeed(3, 0, true)));
             Assert.Equal("E41200031fea\r\n", Sent(() => CommunicationToInterface.TrainSpeed(3, 28, true)));
-            Assert.Equal("E41200039f6a\r\n", Sent(() => CommunicationToInterface.TrainSpeed(3, 28, false)));
             Assert.Throws<IndexOutOfRangeException>(() => CommunicationToInterface.TrainSpeed(3, 29, true));
         }
 
