@@ -80,9 +80,9 @@ namespace Train.Tests
         }
 
         [Fact]
-        public void CommandWithNoListenerReturnsWithoutThrow()
+        public void CommandWithNoListenerThrows()
         {
-            Assert.Null(Record.Exception(() => CommunicationToInterface.AllOff()));
+            Assert.Throws<SocketException>(() => CommunicationToInterface.AllOff());
         }
     }
 }

@@ -12,11 +12,10 @@ namespace Train
         private static string SendMessage(string Message)
         {
             string Response = string.Empty;
-            try
+            // A new connection is opened for every message; host and port are fixed, so each
+            // call connects to port 5550 on this machine.
+            using (TcpClient client = new TcpClient(host, port))
             {
-                // A new connection is opened for every message; host and port are fixed, so each
-                // call connects to port 5550 on this machine.
-                TcpClient client = new TcpClient(host, port);
                 Byte[] data = System.Text.Encoding.ASCII.GetBytes(Message);
                 NetworkStream stream = client.GetStream();
                 // Send the message to the connected server.
@@ -31,12 +30,9 @@ namespace Train
                 stream.Close();
                 client.Close();
             }
-            catch
-            {
-                //Do nothing wait for timeout.
-            }
 
-            // Any failure to connect, send or read is swallowed and an empty string is returned.
+            // A failure to connect, send or read throws to the caller, and the connection is
+            // closed either way.
             return Response;
         }
 

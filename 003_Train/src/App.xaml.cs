@@ -1,4 +1,6 @@
+using System.Net.Sockets;
 using System.Windows;
+using System.Windows.Threading;
 
 namespace Train
 {
@@ -7,5 +9,17 @@ namespace Train
     /// </summary>
     public partial class App : Application
     {
+        /// <summary>
+        /// A command that fails to reach the command-station interface is shown to the user, and
+        /// the program goes on.
+        /// </summary>
+        private void Application_DispatcherUnhandledException(object sender, DispatcherUnhandledExceptionEventArgs e)
+        {
+            if (e.Exception is SocketException || e.Exception.InnerException is SocketException)
+            {
+                MessageBox.Show(e.Exception.Message, "Command station");
+                e.Handled = true;
+            }
+        }
     }
 }
