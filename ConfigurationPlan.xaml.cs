@@ -182,14 +182,14 @@ namespace Train
         /// right-clicks cannot add or delete anything. The background colour shows the current
         /// mode.
         /// </summary>
-        private void RadioButton_Click(object sender, RoutedEventArgs e)
+        private void RadioButtonDraw_Click(object sender, RoutedEventArgs e)
         {
             FormModus = Modus.Draw;
             canvas.ContextMenu = ContextMenue1;
             canvas.Background = new SolidColorBrush(Colors.LightBlue);
         }
 
-        private void RadioButton_Click_1(object sender, RoutedEventArgs e)
+        private void RadioButtonConfiguration_Click(object sender, RoutedEventArgs e)
         {
             FormModus = Modus.Configuation;
             canvas.ContextMenu = null;
@@ -197,7 +197,7 @@ namespace Train
 
         }
 
-        private void RadioButton_Click_2(object sender, RoutedEventArgs e)
+        private void RadioButtonTest_Click(object sender, RoutedEventArgs e)
         {
             FormModus = Modus.Test;
             canvas.ContextMenu = null;

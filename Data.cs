@@ -16,28 +16,28 @@ namespace Train
         public List<DataItemSwitch> SwitchData=new List<DataItemSwitch>();
         public List<DataPlan> PlanData=new List<DataPlan>();
         
-        public void SaveAsXml(string Dir)
+        public void SaveAsXml(string FileName)
         {
           
             // this.GetType() uses the runtime type, so a subclass instance is written with its own
             // fields and root element.
             XmlSerializer ser = new XmlSerializer(this.GetType());
             // FileMode.Create overwrites an existing file at this path completely.
-            using (Stream Writer = new FileStream(Dir, FileMode.Create))
+            using (Stream Writer = new FileStream(FileName, FileMode.Create))
             {
                 ser.Serialize(Writer, this);
             }           
 
         }
 
-        public static Data LoadFromXml(string Dir)
+        public static Data LoadFromXml(string FileName)
         {
 
             XmlSerializer ser = new XmlSerializer(typeof(Data));
 
-            using (Stream Writer = new FileStream(Dir, FileMode.Open, FileAccess.Read))
+            using (Stream Reader = new FileStream(FileName, FileMode.Open, FileAccess.Read))
             {
-                Data temp = (Data)ser.Deserialize(Writer);
+                Data temp = (Data)ser.Deserialize(Reader);
                 return temp;
             }
 

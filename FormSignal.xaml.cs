@@ -83,50 +83,50 @@ namespace Train
         {
 
             Button button = (Button)sender;
-            int currentIndex = (int)button.Tag;
+            int signalIndex = (int)button.Tag;
 
             // A two-aspect signal toggles red to green, and any other status back to red. A
             // three-aspect signal cycles red, green, yellow, red. Each step sends the address and
             // value configured for the new aspect.
-            if (!daten.SignalData[currentIndex].SignalTypThree)
+            if (!daten.SignalData[signalIndex].SignalTypThree)
             {
-                if (daten.SignalData[currentIndex].Status == DataItemSignal.SignalStatus.red)
+                if (daten.SignalData[signalIndex].Status == DataItemSignal.SignalStatus.red)
                 {
-                    daten.SignalData[currentIndex].Status = DataItemSignal.SignalStatus.green;
+                    daten.SignalData[signalIndex].Status = DataItemSignal.SignalStatus.green;
                     button.Background = new SolidColorBrush(Colors.Green);
-                    int adress = daten.SignalData[currentIndex].AdressGreen;
-                    CommunicationToInterface.Ligth(adress, daten.SignalData[currentIndex].ChanceGreen);
+                    int adress = daten.SignalData[signalIndex].AdressGreen;
+                    CommunicationToInterface.Ligth(adress, daten.SignalData[signalIndex].ChanceGreen);
                 }
                 else
                 {
-                    daten.SignalData[currentIndex].Status = DataItemSignal.SignalStatus.red;
+                    daten.SignalData[signalIndex].Status = DataItemSignal.SignalStatus.red;
                     button.Background = new SolidColorBrush(Colors.Red);
-                    int adress = daten.SignalData[currentIndex].AdressRed;
-                    CommunicationToInterface.Ligth(adress, daten.SignalData[currentIndex].ChanceRed);
+                    int adress = daten.SignalData[signalIndex].AdressRed;
+                    CommunicationToInterface.Ligth(adress, daten.SignalData[signalIndex].ChanceRed);
                 }
             }
             else
             {
-                if (daten.SignalData[currentIndex].Status == DataItemSignal.SignalStatus.red)
+                if (daten.SignalData[signalIndex].Status == DataItemSignal.SignalStatus.red)
                 {
-                    daten.SignalData[currentIndex].Status = DataItemSignal.SignalStatus.green;
+                    daten.SignalData[signalIndex].Status = DataItemSignal.SignalStatus.green;
                     button.Background = new SolidColorBrush(Colors.Green);
-                    int adress = daten.SignalData[currentIndex].AdressGreen;
-                    CommunicationToInterface.Ligth(adress, daten.SignalData[currentIndex].ChanceGreen);
+                    int adress = daten.SignalData[signalIndex].AdressGreen;
+                    CommunicationToInterface.Ligth(adress, daten.SignalData[signalIndex].ChanceGreen);
                 }
-                else if  (daten.SignalData[currentIndex].Status == DataItemSignal.SignalStatus.green)
+                else if  (daten.SignalData[signalIndex].Status == DataItemSignal.SignalStatus.green)
                 {
-                    daten.SignalData[currentIndex].Status = DataItemSignal.SignalStatus.yellow;
+                    daten.SignalData[signalIndex].Status = DataItemSignal.SignalStatus.yellow;
                     button.Background = new SolidColorBrush(Colors.Yellow);
-                    int adress = daten.SignalData[currentIndex].AdressYellow;
-                    CommunicationToInterface.Ligth(adress, daten.SignalData[currentIndex].ChanceYellow);
+                    int adress = daten.SignalData[signalIndex].AdressYellow;
+                    CommunicationToInterface.Ligth(adress, daten.SignalData[signalIndex].ChanceYellow);
                 }
                 else
                 {
-                    daten.SignalData[currentIndex].Status = DataItemSignal.SignalStatus.red;
+                    daten.SignalData[signalIndex].Status = DataItemSignal.SignalStatus.red;
                     button.Background = new SolidColorBrush(Colors.Red);
-                    int adress = daten.SignalData[currentIndex].AdressRed;
-                    CommunicationToInterface.Ligth(adress, daten.SignalData[currentIndex].ChanceRed);
+                    int adress = daten.SignalData[signalIndex].AdressRed;
+                    CommunicationToInterface.Ligth(adress, daten.SignalData[signalIndex].ChanceRed);
 
                 }
             }
@@ -137,7 +137,7 @@ namespace Train
 
 
 
-        private void buttonPre_Click(object sender, RoutedEventArgs e)
+        private void buttonNext_Click(object sender, RoutedEventArgs e)
         {
             // Moves forward one page, e.g. from 1 to 13, with the end clamped to the count. Next
             // is disabled once the last signal is shown.
@@ -149,7 +149,7 @@ namespace Train
             buttonBack.IsEnabled = true;
             if (endIndex >= daten.SignalData.Count)
             {
-                buttonPre.IsEnabled = false;
+                buttonNext.IsEnabled = false;
             }
             ShowButton(currentIndex, endIndex);
             
@@ -161,7 +161,7 @@ namespace Train
             currentIndex -= 12;
             int endIndex = currentIndex + 11;
 
-            buttonPre.IsEnabled = true;
+            buttonNext.IsEnabled = true;
             if (currentIndex <= 1)
             {
                 buttonBack.IsEnabled = false;
@@ -188,13 +188,13 @@ namespace Train
             {
                 endIndex = 12;
                 if (daten.SignalData.Count > 12)
-                    buttonPre.IsEnabled = true;
+                    buttonNext.IsEnabled = true;
             }
             else
             {
 
                 endIndex = daten.SignalData.Count;
-                buttonPre.IsEnabled = false;
+                buttonNext.IsEnabled = false;
                 buttonBack.IsEnabled = false;
             }
             ShowButton(1, endIndex);
