@@ -16,7 +16,7 @@ namespace Train
             // call connects to port 5550 on this machine.
             using (TcpClient client = new TcpClient(host, port))
             {
-                Byte[] data = System.Text.Encoding.ASCII.GetBytes(Message);
+                Byte[] data = Encoding.ASCII.GetBytes(Message);
                 NetworkStream stream = client.GetStream();
                 // Send the message to the connected server.
                 stream.Write(data, 0, data.Length);
@@ -24,7 +24,7 @@ namespace Train
                 // A single Read returns whatever arrived first, up to 256 bytes, so a longer reply
                 // is cut short.
                 Int32 bytes = stream.Read(data, 0, data.Length);
-                Response = System.Text.Encoding.ASCII.GetString(data, 0, bytes);
+                Response = Encoding.ASCII.GetString(data, 0, bytes);
                 
                 // Close everything.
                 stream.Close();

@@ -37,8 +37,7 @@ namespace Train
 
             using (Stream Reader = new FileStream(FileName, FileMode.Open, FileAccess.Read))
             {
-                Data temp = (Data)ser.Deserialize(Reader);
-                return temp;
+                return (Data)ser.Deserialize(Reader);
             }
 
         }

@@ -16,7 +16,7 @@ namespace Train
         /// </summary>
         private int currentIndex = 1;
         private Data daten;
-        private Button[] button = new System.Windows.Controls.Button[12];
+        private Button[] button = new Button[12];
 
         public FormSignal()
         {
@@ -56,9 +56,9 @@ namespace Train
 
                 button[i].Content = g;
 
-                System.Windows.Controls.TextBlock name = new System.Windows.Controls.TextBlock();
+                TextBlock name = new TextBlock();
                 name.FontSize = 16;
-                name.FontWeight = System.Windows.FontWeights.Bold;
+                name.FontWeight = FontWeights.Bold;
                 name.Text = daten.SignalData[StartIndex + i - 1].Headline;
                 Grid.SetColumn(name, 0);
                 g.Children.Add(name);
@@ -94,15 +94,13 @@ namespace Train
                 {
                     daten.SignalData[signalIndex].Status = DataItemSignal.SignalStatus.green;
                     button.Background = new SolidColorBrush(Colors.Green);
-                    int adress = daten.SignalData[signalIndex].AdressGreen;
-                    CommunicationToInterface.Ligth(adress, daten.SignalData[signalIndex].ChanceGreen);
+                    CommunicationToInterface.Ligth(daten.SignalData[signalIndex].AdressGreen, daten.SignalData[signalIndex].ChanceGreen);
                 }
                 else
                 {
                     daten.SignalData[signalIndex].Status = DataItemSignal.SignalStatus.red;
                     button.Background = new SolidColorBrush(Colors.Red);
-                    int adress = daten.SignalData[signalIndex].AdressRed;
-                    CommunicationToInterface.Ligth(adress, daten.SignalData[signalIndex].ChanceRed);
+                    CommunicationToInterface.Ligth(daten.SignalData[signalIndex].AdressRed, daten.SignalData[signalIndex].ChanceRed);
                 }
             }
             else
@@ -111,22 +109,19 @@ namespace Train
                 {
                     daten.SignalData[signalIndex].Status = DataItemSignal.SignalStatus.green;
                     button.Background = new SolidColorBrush(Colors.Green);
-                    int adress = daten.SignalData[signalIndex].AdressGreen;
-                    CommunicationToInterface.Ligth(adress, daten.SignalData[signalIndex].ChanceGreen);
+                    CommunicationToInterface.Ligth(daten.SignalData[signalIndex].AdressGreen, daten.SignalData[signalIndex].ChanceGreen);
                 }
                 else if  (daten.SignalData[signalIndex].Status == DataItemSignal.SignalStatus.green)
                 {
                     daten.SignalData[signalIndex].Status = DataItemSignal.SignalStatus.yellow;
                     button.Background = new SolidColorBrush(Colors.Yellow);
-                    int adress = daten.SignalData[signalIndex].AdressYellow;
-                    CommunicationToInterface.Ligth(adress, daten.SignalData[signalIndex].ChanceYellow);
+                    CommunicationToInterface.Ligth(daten.SignalData[signalIndex].AdressYellow, daten.SignalData[signalIndex].ChanceYellow);
                 }
                 else
                 {
                     daten.SignalData[signalIndex].Status = DataItemSignal.SignalStatus.red;
                     button.Background = new SolidColorBrush(Colors.Red);
-                    int adress = daten.SignalData[signalIndex].AdressRed;
-                    CommunicationToInterface.Ligth(adress, daten.SignalData[signalIndex].ChanceRed);
+                    CommunicationToInterface.Ligth(daten.SignalData[signalIndex].AdressRed, daten.SignalData[signalIndex].ChanceRed);
 
                 }
             }
@@ -172,8 +167,8 @@ namespace Train
         private static void DoEvents()
         {
 
-            if (System.Windows.Application.Current != null)
-                System.Windows.Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, new ThreadStart(delegate { }));
+            if (Application.Current != null)
+                Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, new ThreadStart(delegate { }));
 
         }
 
